@@ -233,6 +233,7 @@ namespace FOURINAROW
             MakeDiskB4();
             MakeDiskB5();
             MakePieceB20();
+            MakePieceB50();
             MakePieceB60();
             Sound1.Play();
         }
@@ -899,15 +900,15 @@ namespace FOURINAROW
             Print(" meditate on these things.", 5, 60 + 280);
         }
         /// <summary>
-        /// Counts play time only while the game is running. sec goes past 60 before rolling over,
-        /// so a minute passes after 61 ticks of 1 s each.
+        /// Counts play time only while the game is running. sec reads 0 to 59, so a minute passes
+        /// after 60 ticks of 1 s each.
         /// </summary>
         private void timer2_Tick(object sender, System.EventArgs e)
         {
             if (gameover == 0)
             {
                 sec = sec + 1;
-                if (sec > 60)
+                if (sec > 59)
                 {
                     // min drives how many extra pieces AddMorePieces places.
                     min = min + 1;
