@@ -332,9 +332,9 @@ namespace FOURINAROW
         /// </summary>
         private void Move1()
         {
-            // Only the 8×8 interior (indices 1..8) can be picked; row and column 0 and 9 hold the
-            // border value 60.
-            if (bx < 9 && by < 9 && bx > 0 && by > 0 && gameover == 0)
+            // Only a piece (below 50) in the 8×8 interior (indices 1..8) can be picked; row and
+            // column 0 and 9 hold the border value 60.
+            if (bx < 9 && by < 9 && bx > 0 && by > 0 && gameover == 0 && brd[by, bx] < 50)
             {
                 Sound1.Play();
                 // The lifted value is held in temp1 and its square becomes 50 (empty) until Move2
@@ -357,8 +357,8 @@ namespace FOURINAROW
                 brd[by, bx] = temp1;
                 move = 1;
             }
-            // Delay runs whether or not the drop landed, so every second press starts a computer
-            // turn.
+            // Delay runs whether or not the drop landed, so every press while a piece is held
+            // starts a computer turn.
             Delay(1);
         }
         /// <summary>
@@ -951,6 +951,7 @@ namespace FOURINAROW
             z.DrawString(sec.ToString(), font10, Brushes.White, 690, 510);
             z.DrawString("minutes", font10, Brushes.White, 690 + 40, 490);
             z.DrawString("seconds", font10, Brushes.White, 690 + 40, 510);
+            UpdateText();
             // find is 0 on every tick where no turn ran, so bm0 is drawn then.
             if (find == 0)
             {
@@ -993,7 +994,6 @@ namespace FOURINAROW
                 z.DrawImage(bm9, 40, 490);
             }
             // Repaint every tick so the clock and the board refresh without mouse movement.
-            UpdateText();
             UpdateScreen();
             Invalidate();
             Update();
