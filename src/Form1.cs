@@ -22,7 +22,7 @@ namespace FOURINAROW
             private int r3 = 3;
             private int r4 = 4;
             private int move = 1;
-            private int temp1;      
+            private int heldPiece;      
             //ARRAYS
             private int[,] brd = 
 	        {
@@ -127,7 +127,7 @@ namespace FOURINAROW
             private int min;
             private int score;
             private int gameover; 
-            private int cpmove; private int st1; private int t1; private int t2;
+            private int cpmove; private int st1; private int tick; private int turnAt;
             private System.Windows.Forms.Timer timer1;
             private System.ComponentModel.IContainer components;
             private System.Windows.Forms.Timer timer2;
@@ -337,9 +337,9 @@ namespace FOURINAROW
             if (bx < 9 && by < 9 && bx > 0 && by > 0 && gameover == 0 && brd[by, bx] < 50)
             {
                 Sound1.Play();
-                // The lifted value is held in temp1 and its square becomes 50 (empty) until Move2
+                // The lifted value is held in heldPiece and its square becomes 50 (empty) until Move2
                 // puts it down.
-                temp1 = brd[by, bx];
+                heldPiece = brd[by, bx];
                 brd[by, bx] = 50; 
                 move = 2;
             }
@@ -354,7 +354,7 @@ namespace FOURINAROW
             if (bx < 9 && by < 9 && bx > 0 && by > 0 && brd[by, bx] == 50)
             { 
                 Sound2.Play();
-                brd[by, bx] = temp1;
+                brd[by, bx] = heldPiece;
                 move = 1;
             }
             // Delay runs whether or not the drop landed, so every press while a piece is held
@@ -366,9 +366,9 @@ namespace FOURINAROW
         /// </summary>
         private void Delay(int a)
         {
-            // t2 is a count of timer1 ticks. timer1 fires every 200 ms, so a = 1 gives 5 ticks,
+            // turnAt is a count of timer1 ticks. timer1 fires every 200 ms, so a = 1 gives 5 ticks,
             // and the turn runs on the sixth tick, about 1.2 s later.
-            t2 = a * 5; t1 = 0;
+            turnAt = a * 5; tick = 0;
         // Setting cpmove locks out mouse input until timer1_Tick clears it.
         cpmove = 1;
         }
@@ -923,12 +923,12 @@ namespace FOURINAROW
         private void timer1_Tick(object sender, System.EventArgs e)
         {
             int find = 0;
-            // t1 only advances while a turn is pending. It is reset by Delay, and the wrap at
+            // tick only advances while a turn is pending. It is reset by Delay, and the wrap at
             // 10000 keeps it bounded.
-            if (cpmove == 1) t1 = t1 + 1;
-            if (t1 > 10000) t1 = 0;
-            // Uses > so the turn fires on the tick after t1 reaches t2.
-            if (t1 > t2 && cpmove == 1)
+            if (cpmove == 1) tick = tick + 1;
+            if (tick > 10000) tick = 0;
+            // Uses > so the turn fires on the tick after tick reaches turnAt.
+            if (tick > turnAt && cpmove == 1)
             {
                 // New pieces arrive only when the player's move cleared nothing. A scoring move is
                 // rewarded with no new pieces that turn.
