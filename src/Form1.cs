@@ -378,167 +378,167 @@ namespace FOURINAROW
         /// </summary>
         private void AddMorePieces()
         {
-            int x1 = 0; int y1 = 0; int c = 0;
+            int color = 0; int col = 0; int row = 0;
             // rnd.Next(1, 6) returns 1..5, one of the five piece colours. rnd.Next(1, 9) returns
             // 1..8, an interior row or column.
-            x1 = rnd.Next(1, 6);
-            y1 = rnd.Next(1, 9);
-            c = rnd.Next(1, 9);
+            color = rnd.Next(1, 6);
+            col = rnd.Next(1, 9);
+            row = rnd.Next(1, 9);
             // If the chosen square is taken, ScanAndDrop fills the first empty square instead. The
             // square is then checked again, and it is still taken, so only the fallback piece
             // lands.
-            if (brd[c,y1]<50)
+            if (brd[row,col]<50)
             { ScanAndDrop();
             }
-                if (brd[c,y1] == 50)
+                if (brd[row,col] == 50)
                 {
-                    brd[c,y1] = x1;
+                    brd[row,col] = color;
                 }
                 // From here, placements that hit an occupied square are skipped with no fallback,
                 // so fewer than five pieces may appear.
-                x1 = rnd.Next(1, 6);
-                y1 = rnd.Next(1, 9);
-                c = rnd.Next(1, 9);
-                if (brd[c, y1] == 50)
+                color = rnd.Next(1, 6);
+                col = rnd.Next(1, 9);
+                row = rnd.Next(1, 9);
+                if (brd[row, col] == 50)
                 {
-                    brd[c, y1] = x1;
+                    brd[row, col] = color;
                 }
-                x1 = rnd.Next(1, 6);
-                y1 = rnd.Next(1, 9);
-                c = rnd.Next(1, 9);
-                if (brd[c, y1] == 50)
+                color = rnd.Next(1, 6);
+                col = rnd.Next(1, 9);
+                row = rnd.Next(1, 9);
+                if (brd[row, col] == 50)
                 {
-                    brd[c, y1] = x1;
+                    brd[row, col] = color;
                 }
-                x1 = rnd.Next(1, 6);
-                y1 = rnd.Next(1, 9);
-                c = rnd.Next(1, 9);
-                if (brd[c, y1] == 50)
+                color = rnd.Next(1, 6);
+                col = rnd.Next(1, 9);
+                row = rnd.Next(1, 9);
+                if (brd[row, col] == 50)
                 {
-                    brd[c, y1] = x1;
+                    brd[row, col] = color;
                 }
-                x1 = rnd.Next(1, 6);
-                y1 = rnd.Next(1, 9);
-                c = rnd.Next(1, 9);
-                if (brd[c, y1] == 50)
+                color = rnd.Next(1, 6);
+                col = rnd.Next(1, 9);
+                row = rnd.Next(1, 9);
+                if (brd[row, col] == 50)
                 {
-                    brd[c, y1] = x1;
+                    brd[row, col] = color;
                 }
                 // Each threshold adds two more placement attempts, each with the ScanAndDrop
                 // fallback, so pieces arrive faster as the minutes pass.
                 if (min > 1)
                 {
-                  x1 = rnd.Next(1, 6);
-                  y1 = rnd.Next(1, 9);
-                  c = rnd.Next(1, 9);
-                  if (brd[c,y1]<50)
+                  color = rnd.Next(1, 6);
+                  col = rnd.Next(1, 9);
+                  row = rnd.Next(1, 9);
+                  if (brd[row,col]<50)
                   { ScanAndDrop();
                   }
-                  if (brd[c,y1] == 50)
+                  if (brd[row,col] == 50)
                   {
-                     brd[c,y1] = x1;
+                     brd[row,col] = color;
                   }
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                    if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                    if (brd[row,col]<50)
                   { ScanAndDrop();
                   }
-                  if (brd[c,y1] == 50)
+                  if (brd[row,col] == 50)
                   {
-                     brd[c,y1] = x1;
+                     brd[row,col] = color;
                   }
                   }
                   if (min > 2)
                   {
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                    { ScanAndDrop();
                    }
-                   if (brd[c,y1] == 50)
+                   if (brd[row,col] == 50)
                    {
-                     brd[c,y1] = x1;
+                     brd[row,col] = color;
                    }
-                   x1 = rnd.Next(1, 6);
-                   y1 = rnd.Next(1, 9);
-                   c = rnd.Next(1, 9);
-                   if (brd[c,y1]<50)
+                   color = rnd.Next(1, 6);
+                   col = rnd.Next(1, 9);
+                   row = rnd.Next(1, 9);
+                   if (brd[row,col]<50)
                    { ScanAndDrop();
                    }
-                   if (brd[c,y1] == 50)
+                   if (brd[row,col] == 50)
                    {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                    }
                    }
                    if (min > 3)
                    {
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                      { ScanAndDrop();
                      }
-                     if (brd[c,y1] == 50)
+                     if (brd[row,col] == 50)
                      {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                      }
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                      { ScanAndDrop();
                      }
-                     if (brd[c,y1] == 50)
+                     if (brd[row,col] == 50)
                      {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                      }
                    }
                    if (min > 4)
                    {
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                      { ScanAndDrop();
                      }
-                     if (brd[c,y1] == 50)
+                     if (brd[row,col] == 50)
                      {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                      }
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                      { ScanAndDrop();
                      }
-                     if (brd[c,y1] == 50)
+                     if (brd[row,col] == 50)
                      {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                      }
                    }
                    if (min > 5)
                    {
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                      { ScanAndDrop();
                      }
-                     if (brd[c,y1] == 50)
+                     if (brd[row,col] == 50)
                      {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                      }
-                     x1 = rnd.Next(1, 6);
-                     y1 = rnd.Next(1, 9);
-                     c = rnd.Next(1, 9);
-                     if (brd[c,y1]<50)
+                     color = rnd.Next(1, 6);
+                     col = rnd.Next(1, 9);
+                     row = rnd.Next(1, 9);
+                     if (brd[row,col]<50)
                      { ScanAndDrop();
                      }
-                     if (brd[c,y1] == 50)
+                     if (brd[row,col] == 50)
                      {
-                       brd[c,y1] = x1;
+                       brd[row,col] = color;
                      }
                    }
                 // Redraw so the new pieces show without waiting for the next paint.
@@ -580,13 +580,13 @@ namespace FOURINAROW
         /// If the board has no empty square, nothing changes.
         /// </summary>
         private void ScanAndDrop()
-        {int zz=0; int find=0; int c2=0; int c3=0;
-            find = rnd.Next(1, 6);
+        {int zz=0; int color=0; int c2=0; int c3=0;
+            color = rnd.Next(1, 6);
             while (zz < 81)
             {
                 if (brd[c3, c2] == 50)
                 {
-                    brd[c3, c2] = find;
+                    brd[c3, c2] = color;
                     return;
                 }
                 zz = zz + 1; c2 = c2 + 1;
@@ -879,9 +879,9 @@ namespace FOURINAROW
             z.DrawString("much time. It does get harder. ", font10, Brushes.White, 0, 100+11*18);
             z.DrawString(" ", font10, Brushes.White, 0, 318);
         }
-        private void Print(string str, int x1, int x2)
+        private void Print(string str, int x, int y)
         {
-            z.DrawString(str, font7, Brushes.White, x1, x2);
+            z.DrawString(str, font7, Brushes.White, x, y);
         }
         private void EndPrint()
         {
