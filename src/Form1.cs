@@ -248,7 +248,6 @@ namespace FOURINAROW
         private void Form1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             int a = bx2 + 1;
-            int c = by2 + 1;
             if (bx2 < 10 && by2 < 10 && a > 0)
             {
             }
